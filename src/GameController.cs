@@ -30,12 +30,11 @@ public class GameController : MonoBehaviour {
 	private bool lv3 = true;
 	private bool lv4 = true;
 	/// <summary>
-	/// These flags are static too, so after a restart they keep whatever state the last run left
-	/// them in.
+	/// These flags belong to the scene's GameController, so each new run starts them afresh.
 	/// </summary>
-	private static bool oneBNuoc = true;
-	private static bool oneQuan = true;
-	private static bool oneSet = true;
+	private bool oneBNuoc = true;
+	private bool oneQuan = true;
+	private bool oneSet = true;
 	private Coroutine binhNuocRoutine;
 	private Coroutine setRoutine;
 	public GameObject gameOver;
@@ -52,7 +51,8 @@ public class GameController : MonoBehaviour {
 		spawnPosition3 = new Vector3 (voi3.transform.position.x, voi3.transform.position.y - 0.38f, voi3.transform.position.z);
 		spawnPosition4 = new Vector3 (voi4.transform.position.x, voi4.transform.position.y - 0.38f, voi4.transform.position.z);
 		spawnPosition5 = new Vector3 (voi5.transform.position.x, voi5.transform.position.y - 0.38f, voi5.transform.position.z);	
-		// timeDrop is read only here, so later changes to it never alter this spawn rate.
+		// The drop spawner waits timeDrop to timeDrop + 0.4 s, read again on every pass, so each
+		// stage sets its own rate.
 		StartCoroutine (SpawnWater (1f, timeDrop, timeDrop + 0.4f, dripWater));
 		// Bonus drops start after 15 seconds and then come every 20 to 50 seconds.
 		StartCoroutine (SpawnWater (15f, 20f, 50f, dripWater2));
@@ -65,7 +65,7 @@ public class GameController : MonoBehaviour {
 			// The array is rebuilt on every pass and a tap is picked uniformly from the five.
 			Vector3[] positionArray = {spawnPosition1, spawnPosition2, spawnPosition3, spawnPosition4, spawnPosition5};
 			Instantiate (game, positionArray [Random.Range (0, positionArray.Length)], transform.rotation);
-			yield return new WaitForSeconds(Random.Range(minTime, maxTime));
+			yield return new WaitForSeconds(game == dripWater ? Random.Range(timeDrop, timeDrop + 0.4f) : Random.Range(minTime, maxTime));
 		}
 	}
 	IEnumerator Water () {
