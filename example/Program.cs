@@ -42,9 +42,7 @@ public static class Program {
 	/// <summary>A button press: the public method of a script on an active object, then the frame's end.</summary>
 	public static void Click (string scriptMethod) {
 		var names = scriptMethod.Split ('.');
-		var script = names.Length != 2 ? null : Engine.objects.Where (o => o.activeSelf)
-			.SelectMany (o => o.GetComponents<MonoBehaviour> ())
-			.FirstOrDefault (b => b.GetType ().Name == names [0] && b.GetType ().GetMethod (names [1], Type.EmptyTypes) != null);
+		var script = names.Length != 2 ? null : Engine.Active<MonoBehaviour> ().FirstOrDefault (b => b.GetType ().Name == names [0] && b.GetType ().GetMethod (names [1], Type.EmptyTypes) != null);
 		if (script == null) {
 			Console.WriteLine ("no " + scriptMethod + " here");
 			return;

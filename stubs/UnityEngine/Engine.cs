@@ -87,7 +87,8 @@ namespace UnityEngine {
 			return Math.Abs (p.x - q.x) * 2f < a.size.x + b.size.x && Math.Abs (p.y - q.y) * 2f < a.size.y + b.size.y;
 		}
 
-		static T[] Active<T> () where T : Component {
+		/// <summary>The components of type T on the scene's active objects.</summary>
+		public static T[] Active<T> () where T : Component {
 			return objects.Where (o => o.activeSelf).SelectMany (o => o.GetComponents<T> ()).ToArray ();
 		}
 

@@ -142,7 +142,7 @@ namespace UnityEngine {
 		public float orthographicSize = 5f;
 
 		public static Camera main {
-			get { return Engine.objects.Where (o => o.activeSelf).Select (o => o.GetComponent<Camera> ()).FirstOrDefault (c => c != null); }
+			get { return Engine.Active<Camera> ().FirstOrDefault (); }
 		}
 
 		public Vector3 ScreenToWorldPoint (Vector3 position) {
