@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Life : MonoBehaviour {
 	/// <summary>
-	/// Lives are static and are reset only by Restart.
+	/// Lives are static and are reset by Restart and by going back to the menu.
 	/// </summary>
 	public static int lifes = 3;
 	public Text lifeText;

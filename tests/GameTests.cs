@@ -209,6 +209,15 @@ public class GameTests {
 		Play ("girl1");
 		Program.Click ("BackPlay.back2");
 		Assert.True (Application.loadedLevelName == "Start" && Shown ("menu"));
+		Play ("girl1");
+		Life.lifes = 1;
+		GameController.k = 190f;
+		Program.Wait (1.1f);
+		Program.Click ("BackPlay.back2");
+		Play ("boy1");
+		Program.Wait (1.1f);
+		Assert.Equal ("3", GameObject.Find ("lifeText").GetComponent<Text> ().text);
+		Assert.Equal (0.5500031f - 1f, GameController.k, 3);
 	}
 
 	[Fact]
