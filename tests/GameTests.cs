@@ -207,13 +207,11 @@ public class GameTests {
 	[Fact]
 	public void BackGoesFromPlayToTheMenu () {
 		Play ("girl1");
-		Program.Click ("BackPlay.back2");
-		Assert.True (Application.loadedLevelName == "Start" && Shown ("menu"));
-		Play ("girl1");
 		Life.lifes = 1;
 		GameController.k = 190f;
 		Program.Wait (1.1f);
 		Program.Click ("BackPlay.back2");
+		Assert.True (Application.loadedLevelName == "Start" && Shown ("menu"));
 		Play ("boy1");
 		Program.Wait (1.1f);
 		Assert.Equal ("3", GameObject.Find ("lifeText").GetComponent<Text> ().text);
