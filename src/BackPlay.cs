@@ -7,7 +7,7 @@ public class BackPlay : MonoBehaviour {
 		// Leaving the run resets the statics as Restart does, so the next pick starts afresh.
 		Application.LoadLevel("Start");
 		Life.lifes = 3;
-		GameController.k = 0.5500031f;
+		GameController.gauge = 0.5500031f;
 		Time.timeScale = 1f;
 	}
 }

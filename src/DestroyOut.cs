@@ -9,7 +9,7 @@ public class DestroyOut : MonoBehaviour {
 		}
 		// Letting a BinhNuoc fall past takes 20 off the gauge, the same amount catching one adds.
 		if (other.gameObject.tag == "BinhNuoc")
-				GameController.k -= 20f;
+				GameController.gauge -= 20f;
 		Destroy (other.gameObject);
 	}
 }

@@ -6,7 +6,7 @@ public class GameController : MonoBehaviour {
 	/// <summary>
 	/// The gauge value is static, so it survives a scene reload unless something resets it.
 	/// </summary>
-	public static float k = 0.5500031f;
+	public static float gauge = 0.5500031f;
 	private float denta = 0.5f;
 	private float timeDrop = 1f;
 	public GameObject dripWater;
@@ -73,9 +73,9 @@ public class GameController : MonoBehaviour {
 		while (true) {
 			// The gauge drains by denta every 0.1 s: 5 per second at first, 10 in stage two and 20
 			// in stage three.
-			k -= denta;
-			// The gauge is drawn by moving the top edge of the water rect down by k.
-			water.GetComponent<RectTransform> ().offsetMax = new Vector2(water.GetComponent<RectTransform> ().offsetMax.x, -k);
+			gauge -= denta;
+			// The gauge is drawn by moving the top edge of the water rect down by the gauge.
+			water.GetComponent<RectTransform> ().offsetMax = new Vector2(water.GetComponent<RectTransform> ().offsetMax.x, -gauge);
 			TestScore();
 			yield return new WaitForSeconds (0.1f);
 		}
@@ -84,10 +84,10 @@ public class GameController : MonoBehaviour {
 	void TestScore(){
 		// Falling below -13.89, or having no lives left, loses the game. A Set pickup writes -14,
 		// so it always ends the run.
-		if (k < -13.89f || Life.lifes == 0) {
+		if (gauge < -13.89f || Life.lifes == 0) {
 			Application.LoadLevel("GameOver");
 			}
-		else if (k >= -13.89f && k < 34.93f) {
+		else if (gauge >= -13.89f && gauge < 34.93f) {
 			timeDrop = 1f;
 			denta = 0.5f;
 			// The quanChip spawner starts once and is never stopped.
@@ -132,7 +132,7 @@ public class GameController : MonoBehaviour {
 			}
 			lv1 = false;
 		}
-		else if (k >= 34.93f && k < 117.53f) {
+		else if (gauge >= 34.93f && gauge < 117.53f) {
 			// Dropping back from stage three stops the Set spawner so a return to stage three
 			// starts a fresh one.
 			if (oneSet == false) {
@@ -190,7 +190,7 @@ public class GameController : MonoBehaviour {
 			}
 			lv2 = false;
 		} 
-		else if (k >= 117.53f && k < 184f) {
+		else if (gauge >= 117.53f && gauge < 184f) {
 			if (oneSet == true) {
 				// Only one Set spawner runs at a time, guarded by oneSet.
 				setRoutine = StartCoroutine (SpawnWater (1f, 10f, 18f, set));
@@ -240,7 +240,7 @@ public class GameController : MonoBehaviour {
 			}
 			lv3 = false;
 		}
-		else if (k >= 184) {
+		else if (gauge >= 184) {
 			if (Choose.chossss < 16) {
 				GameObject.Find ("winfemale").audio.Play ();
 			} else {

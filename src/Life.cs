@@ -27,17 +27,17 @@ public class Life : MonoBehaviour {
 		if (other.gameObject.tag == "QuanLot") {
 			// A QuanLot pickup sends the gauge back to the start of the stage below, e.g. 150
 			// becomes 34.93. At exactly 184 or below 34.93 it has no effect.
-			if (GameController.k > 184)
-				GameController.k = 117.53f;
-				else if (GameController.k <184 && GameController.k >= 34.93f)
-					GameController.k = 34.93f;
+			if (GameController.gauge > 184)
+				GameController.gauge = 117.53f;
+				else if (GameController.gauge <184 && GameController.gauge >= 34.93f)
+					GameController.gauge = 34.93f;
 		}
 		if (other.gameObject.tag == "Set") {
-			GameController.k = -14f;
+			GameController.gauge = -14f;
 			GameObject.Find("dongvaohinhset").audio.Play();
 		}
 		if (other.gameObject.tag == "BinhNuoc") {
-			GameController.k += 20f;
+			GameController.gauge += 20f;
 				if (Choose.chossss < 16) {
 					GameObject.Find("nuchambinhnuoc").audio.Play();
 				}
@@ -49,7 +49,7 @@ public class Life : MonoBehaviour {
 		if (other.gameObject.tag == "DripWater1") {
 			// A caught drop adds 10.95 to the gauge, so about 17 catches take it from 0.55 to 184
 			// before any drain.
-			GameController.k += 10.95f;
+			GameController.gauge += 10.95f;
 			GameObject.Find("+").audio.Play();
 		}
 		// Every object that touches the catcher is destroyed, even ones with unhandled tags.

@@ -6,7 +6,7 @@ public class Restart : MonoBehaviour {
 		// scene's Start runs. The time scale goes back to 1, since Pause left it at 0.
 		Application.LoadLevel ("Play");
 		Life.lifes = 3;
-		GameController.k = 0.5500031f;
+		GameController.gauge = 0.5500031f;
 		Time.timeScale = 1f;
 	}
 }

@@ -16,7 +16,7 @@ public class GameTests {
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
 		Life.lifes = 3;
-		GameController.k = 0.5500031f;
+		GameController.gauge = 0.5500031f;
 		Engine.quit = false;
 		Input.mousePosition = new Vector3 (400f, 240f);
 		Program.Register ();
@@ -100,23 +100,23 @@ public class GameTests {
 			// Two ticks of 0.1 s: the drain of the stage before, then the drain of the stage reached.
 			int stage = 0;
 			foreach (var (gauge, after) in new [] { (20f, 19f), (50f, 48.5f), (150f, 147f) }) {
-				GameController.k = gauge;
+				GameController.gauge = gauge;
 				Program.Wait (0.2f);
-				Assert.Equal (after, GameController.k, 3);
+				Assert.Equal (after, GameController.gauge, 3);
 				Assert.True (Shown ((first + stage).ToString ()) && (stage == 0 || !Shown ((first + stage - 1).ToString ())));
 				Assert.Equal (stage++, Heard (voice));
 			}
-			GameController.k = 190f;
+			GameController.gauge = 190f;
 			Program.Wait (0.2f);
 			Assert.True (Shown ((first + 3).ToString ()) && !Shown ((first + 2).ToString ()));
 			Assert.Equal (0f, Time.timeScale);
 			Assert.Equal (1, Heard (c < 4 ? "sound: winfemale" : "sound: winmale"));
 			Time.timeScale = 1f;
-			GameController.k = 0.5500031f;
+			GameController.gauge = 0.5500031f;
 			heard.GetStringBuilder ().Clear ();
 		}
 		Play ("girl1");
-		GameController.k = -13.5f;
+		GameController.gauge = -13.5f;
 		Program.Wait (1f);
 		Assert.Equal ("GameOver", Application.loadedLevelName);
 	}
@@ -140,16 +140,16 @@ public class GameTests {
 		Drop ("dripWater2", 0f);
 		Drop ("binhNuoc", 0f);
 		Program.Wait (0.5f);
-		Assert.Equal (0.55f + 10.95f + 20f, GameController.k, 3);
+		Assert.Equal (0.55f + 10.95f + 20f, GameController.gauge, 3);
 		Assert.Equal ("4", GameObject.Find ("lifeText").GetComponent<Text> ().text);
 		Assert.True (Heard ("sound: +") == 1 && Heard ("sound: themmang") == 1 && Heard ("sound: nuchambinhnuoc") == 1);
 		// A QuanLot sends stage two and three back to 34.93 and leaves stage one as it is.
 		foreach (var (gauge, after) in new [] { (50f, 34.93f), (150f, 34.93f), (20f, 20f) }) {
 			Play ("girl1");
-			GameController.k = gauge;
+			GameController.gauge = gauge;
 			Drop ("quanChip", 0f);
 			Program.Wait (0.5f);
-			Assert.Equal (after, GameController.k, 3);
+			Assert.Equal (after, GameController.gauge, 3);
 		}
 		Play ("girl1");
 		Drop ("set", 0f);
@@ -165,8 +165,8 @@ public class GameTests {
 		Drop ("binhNuoc", -6f, -5f);
 		Program.Wait (0.5f);
 		Assert.True (Life.lifes == 2 && Heard ("sound: -") == 1);
-		Assert.Equal (0.55f - 20f, GameController.k, 3);
-		GameController.k = 0.55f;
+		Assert.Equal (0.55f - 20f, GameController.gauge, 3);
+		GameController.gauge = 0.55f;
 		Drop ("dripWater", 6f, -5f);
 		Drop ("dripWater", -6f, -5f);
 		Program.Wait (0.8f);
@@ -180,24 +180,24 @@ public class GameTests {
 		Program.Wait (1.5f);
 		Program.Click ("Pause.PauseGame");
 		string paused = Program.Show ();
-		float gauge = GameController.k;
+		float gauge = GameController.gauge;
 		Program.Wait (3f);
 		Assert.Equal (paused, Program.Show ());
 		Program.Click ("Resume.ResumeGame");
 		Program.Wait (0.2f);
-		Assert.True (Time.timeScale == 1f && GameController.k < gauge);
+		Assert.True (Time.timeScale == 1f && GameController.gauge < gauge);
 	}
 
 	[Fact]
 	public void RestartFromThePauseMenuOrGameOverRunsAfresh () {
 		Play ("girl1");
 		Life.lifes = 1;
-		GameController.k = 90f;
+		GameController.gauge = 90f;
 		Program.Click ("Pause.PauseGame");
 		Program.Click ("Restart.RestartGame");
 		Program.Wait (1.1f);
 		Assert.Equal ("3", GameObject.Find ("lifeText").GetComponent<Text> ().text);
-		Assert.Equal (0.5500031f - 1f, GameController.k, 3);
+		Assert.Equal (0.5500031f - 1f, GameController.gauge, 3);
 		Load ("GameOver");
 		Life.lifes = 0;
 		Program.Click ("Restart.RestartGame");
@@ -208,14 +208,14 @@ public class GameTests {
 	public void BackGoesFromPlayToTheMenu () {
 		Play ("girl1");
 		Life.lifes = 1;
-		GameController.k = 190f;
+		GameController.gauge = 190f;
 		Program.Wait (1.1f);
 		Program.Click ("BackPlay.back2");
 		Assert.True (Application.loadedLevelName == "Start" && Shown ("menu"));
 		Play ("boy1");
 		Program.Wait (1.1f);
 		Assert.Equal ("3", GameObject.Find ("lifeText").GetComponent<Text> ().text);
-		Assert.Equal (0.5500031f - 1f, GameController.k, 3);
+		Assert.Equal (0.5500031f - 1f, GameController.gauge, 3);
 	}
 
 	[Fact]
@@ -238,7 +238,7 @@ public class GameTests {
 		Input.mousePosition = new Vector3 (0f, 0f);
 		Life.lifes = 1000;
 		for (int i = 0; i < 100; i++) {
-			GameController.k = gauge;
+			GameController.gauge = gauge;
 			Program.Wait (0.1f);
 		}
 		return 1000 - Life.lifes + Engine.objects.Count (o => o.tag == "DripWater1");
