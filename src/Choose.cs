@@ -5,54 +5,54 @@ public class Choose : MonoBehaviour {
 	/// Holds the first picture number of the chosen character; -1 means none chosen yet. Each
 	/// character owns four numbers, e.g. 1 to 4.
 	/// </summary>
-	public static int chossss = -1;
+	public static int chosen = -1;
 
 	public void girl1()
 	{
 		// Values below 16 pick the female sounds and values of 16 or more pick the male ones.
-		chossss = 1;
+		chosen = 1;
 		Application.LoadLevel ("Play");
 	}
 
 	public void girl2()
 	{
-		chossss = 5;
+		chosen = 5;
 		Application.LoadLevel ("Play");
 	}
 
 	public void girl3()
 	{
-		chossss = 9;
+		chosen = 9;
 		Application.LoadLevel ("Play");
 	}
 
 	public void girl4()
 	{
-		chossss = 13;
+		chosen = 13;
 		Application.LoadLevel ("Play");
 	}
 
 	public void boy1()
 	{
-		chossss = 17;
+		chosen = 17;
 		Application.LoadLevel ("Play");
 	}
 
 	public void boy2()
 	{
-		chossss = 21;
+		chosen = 21;
 		Application.LoadLevel ("Play");
 	}
 
 	public void boy3()
 	{
-		chossss = 25;
+		chosen = 25;
 		Application.LoadLevel ("Play");
 	}
 
 	public void boy4()
 	{
-		chossss = 29;
+		chosen = 29;
 		Application.LoadLevel ("Play");
 	}
 }

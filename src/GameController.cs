@@ -103,30 +103,30 @@ public class GameController : MonoBehaviour {
 				binhNuocRoutine = null;
 				oneBNuoc = true;
 			}
-			// Shows the first picture of the chosen character, numbered the same as chossss.
+			// Shows the first picture of the chosen character, numbered the same as Choose.chosen.
 			if (lv1 == true) {
-				if (Choose.chossss == 1) {
+				if (Choose.chosen == 1) {
 						GameObject.Find ("1").renderer.enabled = true;
 				}
-				if (Choose.chossss == 5) {
+				if (Choose.chosen == 5) {
 						GameObject.Find ("5").renderer.enabled = true;
 				}
-				if (Choose.chossss == 9) {
+				if (Choose.chosen == 9) {
 						GameObject.Find ("9").renderer.enabled = true;
 				}
-				if (Choose.chossss == 13) {
+				if (Choose.chosen == 13) {
 						GameObject.Find ("13").renderer.enabled = true;
 				}
-				if (Choose.chossss == 17) {
+				if (Choose.chosen == 17) {
 						GameObject.Find ("17").renderer.enabled = true;
 				}
-				if (Choose.chossss == 21) {
+				if (Choose.chosen == 21) {
 						GameObject.Find ("21").renderer.enabled = true;
 				}
-				if (Choose.chossss == 25) {
+				if (Choose.chosen == 25) {
 						GameObject.Find ("25").renderer.enabled = true;
 				}
-				if (Choose.chossss == 29) {
+				if (Choose.chosen == 29) {
 						GameObject.Find ("29").renderer.enabled = true;
 				}
 			}
@@ -147,43 +147,43 @@ public class GameController : MonoBehaviour {
 			}
 			denta = 1f;
 			timeDrop = 0.8f;
-			// Moves to the second picture (chossss + 1). lv2 is never set back, so this runs only
+			// Moves to the second picture (chosen + 1). lv2 is never set back, so this runs only
 			// once per run even if the gauge falls back.
 			if (lv2 == true) {
-				if (Choose.chossss < 16) {
+				if (Choose.chosen < 16) {
 					GameObject.Find ("tutnu").audio.Play ();
 				} else {
 					GameObject.Find ("tutnam").audio.Play ();
 				}
-				if (Choose.chossss == 1) {
+				if (Choose.chosen == 1) {
 						GameObject.Find ("1").renderer.enabled = false;
 						GameObject.Find ("2").renderer.enabled = true;
 				}
-				if (Choose.chossss == 5) {
+				if (Choose.chosen == 5) {
 						GameObject.Find ("5").renderer.enabled = false;
 						GameObject.Find ("6").renderer.enabled = true;
 				}
-				if (Choose.chossss == 9) {
+				if (Choose.chosen == 9) {
 						GameObject.Find ("9").renderer.enabled = false;
 						GameObject.Find ("10").renderer.enabled = true;
 				}
-				if (Choose.chossss == 13) {
+				if (Choose.chosen == 13) {
 						GameObject.Find ("13").renderer.enabled = false;
 						GameObject.Find ("14").renderer.enabled = true;
 				}
-				if (Choose.chossss == 17) {
+				if (Choose.chosen == 17) {
 						GameObject.Find ("17").renderer.enabled = false;
 						GameObject.Find ("18").renderer.enabled = true;
 				}
-				if (Choose.chossss == 21) {
+				if (Choose.chosen == 21) {
 						GameObject.Find ("21").renderer.enabled = false;
 						GameObject.Find ("22").renderer.enabled = true;
 				}
-				if (Choose.chossss == 25) {
+				if (Choose.chosen == 25) {
 						GameObject.Find ("25").renderer.enabled = false;
 						GameObject.Find ("26").renderer.enabled = true;
 				}
-				if (Choose.chossss == 29) {
+				if (Choose.chosen == 29) {
 						GameObject.Find ("29").renderer.enabled = false;
 						GameObject.Find ("30").renderer.enabled = true;
 				}
@@ -199,41 +199,41 @@ public class GameController : MonoBehaviour {
 			denta = 2f;
 			timeDrop = 0.4f;
 			if (lv3 == true) {
-				if (Choose.chossss < 16) {
+				if (Choose.chosen < 16) {
 					GameObject.Find ("tutnu").audio.Play ();
 				} else {
 					GameObject.Find ("tutnam").audio.Play ();
 				}
-				// Moves to the third picture (chossss + 2).
-				if (Choose.chossss == 1) {
+				// Moves to the third picture (chosen + 2).
+				if (Choose.chosen == 1) {
 						GameObject.Find ("2").renderer.enabled = false;
 						GameObject.Find ("3").renderer.enabled = true;
 				}
-				if (Choose.chossss == 5) {
+				if (Choose.chosen == 5) {
 						GameObject.Find ("6").renderer.enabled = false;
 						GameObject.Find ("7").renderer.enabled = true;
 				}
-				if (Choose.chossss == 9) {
+				if (Choose.chosen == 9) {
 						GameObject.Find ("10").renderer.enabled = false;
 						GameObject.Find ("11").renderer.enabled = true;
 				}
-				if (Choose.chossss == 13) {
+				if (Choose.chosen == 13) {
 						GameObject.Find ("14").renderer.enabled = false;
 						GameObject.Find ("15").renderer.enabled = true;
 				}
-				if (Choose.chossss == 17) {
+				if (Choose.chosen == 17) {
 						GameObject.Find ("18").renderer.enabled = false;
 						GameObject.Find ("19").renderer.enabled = true;
 				}
-				if (Choose.chossss == 21) {
+				if (Choose.chosen == 21) {
 						GameObject.Find ("22").renderer.enabled = false;
 						GameObject.Find ("23").renderer.enabled = true;
 				}
-				if (Choose.chossss == 25) {
+				if (Choose.chosen == 25) {
 						GameObject.Find ("26").renderer.enabled = false;
 						GameObject.Find ("27").renderer.enabled = true;
 				}
-				if (Choose.chossss == 29) {
+				if (Choose.chosen == 29) {
 						GameObject.Find ("30").renderer.enabled = false;
 						GameObject.Find ("31").renderer.enabled = true;
 				}
@@ -241,43 +241,43 @@ public class GameController : MonoBehaviour {
 			lv3 = false;
 		}
 		else if (gauge >= 184) {
-			if (Choose.chossss < 16) {
+			if (Choose.chosen < 16) {
 				GameObject.Find ("winfemale").audio.Play ();
 			} else {
 				GameObject.Find ("winmale").audio.Play ();
 			}
 			Time.timeScale = 0f;
 			if (lv4 == true) {
-				// Shows the final picture (chossss + 3).
-				if (Choose.chossss == 1) {
+				// Shows the final picture (chosen + 3).
+				if (Choose.chosen == 1) {
 						GameObject.Find ("3").renderer.enabled = false;
 						GameObject.Find ("4").renderer.enabled = true;
 				}
-				if (Choose.chossss == 5) {
+				if (Choose.chosen == 5) {
 						GameObject.Find ("7").renderer.enabled = false;
 						GameObject.Find ("8").renderer.enabled = true;
 				}
-				if (Choose.chossss == 9) {
+				if (Choose.chosen == 9) {
 						GameObject.Find ("11").renderer.enabled = false;
 						GameObject.Find ("12").renderer.enabled = true;
 				}
-				if (Choose.chossss == 13) {
+				if (Choose.chosen == 13) {
 						GameObject.Find ("15").renderer.enabled = false;
 						GameObject.Find ("16").renderer.enabled = true;
 				}
-				if (Choose.chossss == 17) {
+				if (Choose.chosen == 17) {
 						GameObject.Find ("19").renderer.enabled = false;
 						GameObject.Find ("20").renderer.enabled = true;
 				}
-				if (Choose.chossss == 21) {
+				if (Choose.chosen == 21) {
 						GameObject.Find ("23").renderer.enabled = false;
 						GameObject.Find ("24").renderer.enabled = true;
 				}
-				if (Choose.chossss == 25) {
+				if (Choose.chosen == 25) {
 						GameObject.Find ("27").renderer.enabled = false;
 						GameObject.Find ("28").renderer.enabled = true;
 				}
-				if (Choose.chossss == 29) {
+				if (Choose.chosen == 29) {
 						GameObject.Find ("31").renderer.enabled = false;
 						GameObject.Find ("32").renderer.enabled = true;
 				}

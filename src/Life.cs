@@ -38,7 +38,7 @@ public class Life : MonoBehaviour {
 		}
 		if (other.gameObject.tag == "BinhNuoc") {
 			GameController.gauge += 20f;
-				if (Choose.chossss < 16) {
+				if (Choose.chosen < 16) {
 					GameObject.Find("nuchambinhnuoc").audio.Play();
 				}
 				else
