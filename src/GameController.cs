@@ -7,7 +7,7 @@ public class GameController : MonoBehaviour {
 	/// The gauge value is static, so it survives a scene reload unless something resets it.
 	/// </summary>
 	public static float gauge = 0.5500031f;
-	private float denta = 0.5f;
+	private float drain = 0.5f;
 	private float timeDrop = 1f;
 	public GameObject dripWater;
 	public GameObject dripWater2;
@@ -59,21 +59,21 @@ public class GameController : MonoBehaviour {
 
 		StartCoroutine (Water ());
 	}
-	IEnumerator SpawnWater(float timeWait, float minTime, float maxTime, GameObject game){
+	IEnumerator SpawnWater(float timeWait, float minTime, float maxTime, GameObject prefab){
 		yield return new WaitForSeconds (timeWait);
 		while (true) {
 			// The array is rebuilt on every pass and a tap is picked uniformly from the five.
 			Vector3[] positionArray = {spawnPosition1, spawnPosition2, spawnPosition3, spawnPosition4, spawnPosition5};
-			Instantiate (game, positionArray [Random.Range (0, positionArray.Length)], transform.rotation);
-			yield return new WaitForSeconds(game == dripWater ? Random.Range(timeDrop, timeDrop + 0.4f) : Random.Range(minTime, maxTime));
+			Instantiate (prefab, positionArray [Random.Range (0, positionArray.Length)], transform.rotation);
+			yield return new WaitForSeconds(prefab == dripWater ? Random.Range(timeDrop, timeDrop + 0.4f) : Random.Range(minTime, maxTime));
 		}
 	}
 	IEnumerator Water () {
 		yield return new WaitForSeconds (1);
 		while (true) {
-			// The gauge drains by denta every 0.1 s: 5 per second at first, 10 in stage two and 20
+			// The gauge loses drain every 0.1 s: 5 per second at first, 10 in stage two and 20
 			// in stage three.
-			gauge -= denta;
+			gauge -= drain;
 			// The gauge is drawn by moving the top edge of the water rect down by the gauge.
 			water.GetComponent<RectTransform> ().offsetMax = new Vector2(water.GetComponent<RectTransform> ().offsetMax.x, -gauge);
 			TestScore();
@@ -89,7 +89,7 @@ public class GameController : MonoBehaviour {
 			}
 		else if (gauge >= -13.89f && gauge < 34.93f) {
 			timeDrop = 1f;
-			denta = 0.5f;
+			drain = 0.5f;
 			// The quanChip spawner starts once and is never stopped.
 			if (oneQuan == true) {
 				StartCoroutine (SpawnWater (0.1f, 0.6f, 10f, quanChip));
@@ -145,7 +145,7 @@ public class GameController : MonoBehaviour {
 				binhNuocRoutine = StartCoroutine (SpawnWater (0.1f, 8f, 15f, binhNuoc));
 				oneBNuoc = false;
 			}
-			denta = 1f;
+			drain = 1f;
 			timeDrop = 0.8f;
 			// Moves to the second picture (chosen + 1). lv2 is never set back, so this runs only
 			// once per run even if the gauge falls back.
@@ -196,7 +196,7 @@ public class GameController : MonoBehaviour {
 				setRoutine = StartCoroutine (SpawnWater (1f, 10f, 18f, set));
 				oneSet = false;
 			}
-			denta = 2f;
+			drain = 2f;
 			timeDrop = 0.4f;
 			if (lv3 == true) {
 				if (Choose.chosen < 16) {
