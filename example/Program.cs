@@ -98,9 +98,9 @@ public static class Program {
 	}
 
 	static void BuildPlay () {
-		var game = Make ("Main Camera").AddComponent<Camera> ();
+		var camera = Make ("Main Camera").AddComponent<Camera> ();
 		var controller = Make ("GameController").AddComponent<GameController> ();
-		controller.cam = game;
+		controller.cam = camera;
 		controller.voi1 = Make ("voi1", -4f, 4.4f);
 		controller.voi2 = Make ("voi2", -2f, 4.4f);
 		controller.voi3 = Make ("voi3", 0f, 4.4f);
